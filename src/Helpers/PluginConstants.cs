@@ -10,7 +10,7 @@ namespace ImPluginEngine.Helpers
         /// These strings are the names of the plugin interfaces; renaming an interface without
         /// updating its constant here breaks matching by type name.
         /// </summary>
-        public const string PLUGIN_BASE_NAME = "IPlugin";
+        public const string PLUGIN_BASE_NAME = "IHeliumPlugin";
         public const string PLUGIN_CONFIG_TYPE_NAME = "IPluginConfig";
         public const string PLUGIN_ARTIST_TYPE_NAME = "IArtistPlugin";
         public const string PLUGIN_ARTIST_PICTURE_TYPE_NAME = "IArtistPicture";
