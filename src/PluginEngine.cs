@@ -38,33 +38,22 @@ namespace ImPluginEngine
             }
         }
 
-        /// <summary>
-        /// All the plugins the engine has
-        /// </summary>
+        /// <inheritdoc />
         public List<IHeliumPlugin> AvailablePlugins { get; }
 
-        /// <summary>
-        /// All plugins that support artist pictures
-        /// </summary>
+        /// <inheritdoc />
         public List<IHeliumPlugin> AllArtistPicturePlugins
         {
             get { return AvailablePlugins.Where(p => p.SupportsArtistPicture).ToList(); }
         }
 
-        /// <summary>
-        /// All plugins that support album pictures
-        /// </summary>
+        /// <inheritdoc />
         public List<IHeliumPlugin> AllAlbumPicturePlugins
         {
             get { return AvailablePlugins.Where(p => p.SupportsAlbumPicture).ToList(); }
         }
 
-        /// <summary>
-        /// Asks each selected plugin in turn with the artist the one before returned
-        /// </summary>
-        /// <param name="artist">The artist to look up</param>
-        /// <param name="selectedPlugins">The plugins to look up by their filenames</param>
-        /// <returns>Task that returns PluginArtist containing all search results</returns>
+        /// <inheritdoc />
         public async Task<PluginArtist> DownloadArtistInformation(PluginArtist artist, List<string> selectedPlugins)
         {
             foreach (var plugin in Selected(selectedPlugins, p => p.SupportsArtistInformation))
@@ -74,24 +63,14 @@ namespace ImPluginEngine
             return artist;
         }
 
-        /// <summary>
-        /// Downloads picture for the artist async
-        /// </summary>
-        /// <param name="artist">The artist to look up</param>
-        /// <param name="selectedPlugins">The plugins to look up by their filenames</param>
-        /// <returns>Task that returns the first image found, or null</returns>
+        /// <inheritdoc />
         public Task<PluginImage> DownloadArtistPicture(PluginArtist artist, List<string> selectedPlugins)
         {
             return FirstImage(Selected(selectedPlugins, p => p.SupportsArtistPicture),
                 p => p.DownloadArtistPicture(artist, CancellationToken.None));
         }
 
-        /// <summary>
-        /// Downloads an album picture async
-        /// </summary>
-        /// <param name="album">The album to download the image for</param>
-        /// <param name="selectedPlugins">The plugins to look up by their filenames</param>
-        /// <returns>Task that returns the first image found, or null</returns>
+        /// <inheritdoc />
         public Task<PluginImage> DownloadAlbumPicture(PluginAlbum album, List<string> selectedPlugins)
         {
             return FirstImage(Selected(selectedPlugins, p => p.SupportsAlbumPicture),
