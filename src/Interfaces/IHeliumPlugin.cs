@@ -41,7 +41,7 @@ namespace ImPluginEngine.Interfaces
 
         /// <summary>
         /// If plugin supports fetching album pictures.
-        /// This bool can be changed at runtime based in the plugin's own logic where needed.
+        /// This bool can be changed at runtime based on the plugin's own logic where needed.
         /// </summary>
         bool SupportsAlbumPicture { get; }
 
@@ -53,7 +53,7 @@ namespace ImPluginEngine.Interfaces
 
         /// <summary>
         /// Async method to download artist information.
-        /// The plugin needs t edefine the data it expects in the input PluginArtist to avoid unwanted side-effects.
+        /// The plugin needs to define the data it expects in the input PluginArtist to avoid unwanted side-effects.
         /// </summary>
         /// <param name="artist">The artist we want</param>
         /// <param name="ct">The cancellation token</param>
@@ -70,7 +70,7 @@ namespace ImPluginEngine.Interfaces
 
         /// <summary>
         /// Async method to download an image for an album.
-        /// The plugin needs t edefine the data it expects in the PluginAlbum
+        /// The plugin needs to define the data it expects in the PluginAlbum
         /// </summary>
         /// <param name="album">The album we want the picture for</param>
         /// <param name="ct">The cancellation token</param>
